@@ -76,15 +76,15 @@ public class RuleTests : AppRun
 	}
 
 	[Theory]
-	[InlineData(2, "ルーミア", "195", "143")]
-	[InlineData(3, "大妖精", "1,623", "667")]
-	[InlineData(4, "美鈴", "11,026", "6,785")]
-	[InlineData(5, "小悪魔", "113,844", "81,075")]
-	[InlineData(6, "パチュリー", "1,548,922", "1,322,500")]
-	[InlineData(7, "レミリア", "23,009,810", "25,207,999")]
-	[InlineData(8, "フランドール", "536,915,433", "556,024,988")]
-	[InlineData(9, "魔理沙", "16,450,955,097", "20,370,007,078")]
-	[InlineData(10, "霊夢", "829,597,309,427", "1,142,634,950,811")]
+	[InlineData(2, "ルーミア", "732", "143")]
+	[InlineData(3, "大妖精", "6,119", "667")]
+	[InlineData(4, "美鈴", "38,768", "6,785")]
+	[InlineData(5, "小悪魔", "385,211", "81,075")]
+	[InlineData(6, "パチュリー", "5,465,195", "1,322,500")]
+	[InlineData(7, "レミリア", "75,690,799", "25,207,999")]
+	[InlineData(8, "フランドール", "1,676,816,136", "556,024,988")]
+	[InlineData(9, "魔理沙", "55,591,312,232", "20,370,007,078")]
+	[InlineData(10, "霊夢", "2,543,359,877,875", "1,142,634,950,811")]
 	public void EachCharacterUnlocksAndLevelsUpWithItsOwnNameAndGrowth(int n, string name, string attack, string nextCost)
 	{
 		PlayerPrefs.SetString("expSum", "9999999999999");
@@ -92,11 +92,12 @@ public class RuleTests : AppRun
 		Engine.Frame();
 		Tap("lvup" + n);
 		Assert.Equal(name, TextOf("name" + n));
+		Assert.Equal("仲間　1/10", TextOf("nakama"));
+		PlayerPrefs.SetInt("player" + n + "lv", 9);
 		Tap("lvup" + n);
-		Assert.Equal("Lv2", TextOf("lv" + n));
+		Assert.Equal("Lv10", TextOf("lv" + n));
 		Assert.Equal("攻撃力：" + attack, TextOf("attack" + n));
 		Assert.Equal("次のLvまで：" + nextCost, TextOf("exp" + n));
-		Assert.Equal("仲間　1/10", TextOf("nakama"));
 	}
 
 	[Fact]
