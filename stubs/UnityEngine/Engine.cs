@@ -349,7 +349,7 @@ namespace UnityEngine
 				if (pair.Key is Component && !(pair.Key is Transform)) {
 					for (Type type = pair.Key.GetType(); type != typeof(Component); type = type.BaseType) {
 						foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
-							if (!field.IsNotSerialized) {
+							if (!field.IsDefined(typeof(NonSerializedAttribute), false)) {
 								object value = field.GetValue(pair.Key);
 								if (value is Object reference && copies.TryGetValue(reference, out Object copy)) {
 									value = copy;
