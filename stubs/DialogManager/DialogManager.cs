@@ -57,9 +57,10 @@ public class DialogManager
 	public void Answer(bool decide)
 	{
 		var dialog = dialogs.Dequeue();
-		Debug.Log("[dialog] pressed " + (decide || dialog.buttons.Length == 1 ? dialog.buttons[0] : dialog.buttons[1]));
+		bool result = decide || dialog.buttons.Length == 1;
+		Debug.Log("[dialog] pressed " + (result ? dialog.buttons[0] : dialog.buttons[1]));
 		try {
-			dialog.callback(decide || dialog.buttons.Length == 1);
+			dialog.callback(result);
 		} catch (Exception e) {
 			Debug.LogException(e);
 		}

@@ -113,7 +113,9 @@ namespace UnityEngine
 					Call(behaviour, "Update");
 				}
 			}
-			foreach (MonoBehaviour behaviour in Behaviours(null, true)) {
+			// A coroutine started during this frame is due next frame at the earliest, so the list of the
+			// frame's start serves.
+			foreach (MonoBehaviour behaviour in behaviours) {
 				foreach (Coroutine coroutine in behaviour.coroutines.ToArray()) {
 					if (!behaviour.destroyed && behaviour.gameObject.activeInHierarchy
 						&& frame >= coroutine.resumeFrame && time >= coroutine.resumeTime - 1e-6) {
