@@ -11,7 +11,7 @@ public static class Scenes
 	/// </summary>
 	static readonly string[] names = { "咲夜", "ルーミア", "大妖精", "美鈴", "小悪魔", "パチュリー", "レミリア", "フランドール", "魔理沙", "霊夢" };
 
-	static Font font;
+	static readonly Font font = new Font("placeholder");
 
 	public static void Register()
 	{
@@ -83,7 +83,6 @@ public static class Scenes
 	/// </summary>
 	static void MenuScene()
 	{
-		font = new Font("placeholder");
 		Make("Main Camera", 0, 0).AddComponent<Camera>();
 		UnityEngine.Object.Instantiate(MenuPrefab());
 		Label("exp", -5, 4.5f, "");
@@ -110,7 +109,6 @@ public static class Scenes
 	/// </summary>
 	static void BattleField()
 	{
-		font = new Font("placeholder");
 		if (!Camera.main) {
 			Make("Main Camera", 0, 0).AddComponent<Camera>();
 		}

@@ -1,6 +1,6 @@
 // Stand-in for the fade package, not the package: a replacement written from the game's calls. One object
-// that lives across scenes fades the screen to a colour, loads the scene, then fades back; a call made
-// while a fade runs is ignored.
+// that lives across scenes lets the fade out run, loads the scene, then lets the fade back run; there is no
+// screen to colour. A call made while a fade runs is ignored.
 using System.Collections;
 using UnityEngine;
 
@@ -8,8 +8,6 @@ public class FadeManager : MonoBehaviour
 {
 	static FadeManager instance;
 
-	Color fadeColor;
-	float fadeAlpha;
 	bool isFading;
 
 	public static FadeManager Instance
@@ -25,12 +23,11 @@ public class FadeManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Fades to the colour over interval seconds, loads the scene, and fades back over interval.
+	/// Fades out over interval seconds, loads the scene, and fades back over interval.
 	/// </summary>
 	public void LoadLevel(string scene, float interval, Color color)
 	{
 		if (!isFading) {
-			fadeColor = color;
 			StartCoroutine(Fade(scene, interval));
 		}
 	}
@@ -39,17 +36,13 @@ public class FadeManager : MonoBehaviour
 	{
 		isFading = true;
 		for (float elapsed = 0; elapsed < interval; elapsed += Time.deltaTime) {
-			fadeAlpha = elapsed / interval;
 			yield return null;
 		}
-		fadeAlpha = 1;
 		Application.LoadLevel(scene);
 		yield return null;
 		for (float elapsed = 0; elapsed < interval; elapsed += Time.deltaTime) {
-			fadeAlpha = 1 - elapsed / interval;
 			yield return null;
 		}
-		fadeAlpha = 0;
 		isFading = false;
 	}
 }
