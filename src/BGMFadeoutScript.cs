@@ -26,6 +26,7 @@ public class BGMFadeoutScript : MonoBehaviour
 			create = true;
 		} else {
 			Destroy(gameObject);
+			return;
 		}
 
 		//BGMを敵番号に応じて変える
@@ -42,6 +43,8 @@ public class BGMFadeoutScript : MonoBehaviour
 	void Update ()
 	{
 		if (endFlg){
+			// A fade-in still running would raise the volume against the fade-out, so it stops here.
+			StopAllCoroutines ();
 			//フェードアウト開始
 			StartCoroutine (Fadeout ());
 			// Cleared at once so a single request starts only one fade-out.

@@ -102,9 +102,9 @@ public class LvUpScript : MonoBehaviour {
 				double exp = double.Parse(PlayerPrefs.GetString ("player" + i + "exp", kaihou [i - 1]
 					.ToString ("0")));
 				
-				// The button dims only when the cost is above the pool. At an exact match it shows
-				// full brightness.
-				if(exp > expSum){
+				// The button dims unless the pool is larger than the cost, as a purchase needs, so an
+				// exact match is dimmed too.
+				if(exp >= expSum){
 					GameObject.Find("lvup" + i).GetComponent<SpriteRenderer>().color = new Color(0.2f,0.2f,0.2f,1);
 				}else{
 					GameObject.Find("lvup" + i).GetComponent<SpriteRenderer>().color = new Color(1,1,1,1);

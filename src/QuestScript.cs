@@ -65,9 +65,10 @@ public class QuestScript : MonoBehaviour
         }
         else
         {
-            // Destroy takes effect at the end of the frame, so the lines below still run for the
-            // doomed copy.
+            // Destroy takes effect at the end of the frame, so the doomed copy returns here and
+            // leaves the new scene's timeCanvas alone.
             Destroy(gameObject);
+            return;
         }
         // Find returns null if no object named timeCanvas is active, and questStart parents the
         // countdown under it, so that object must exist when Start runs.

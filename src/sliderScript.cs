@@ -159,12 +159,11 @@ public class sliderScript : MonoBehaviour
 			valueOld = _slider.value;
 		}
 
-		// HP is saved every 60th frame; "G4" keeps four significant digits, so 123456 is stored as
-		// 1.235E+05.
+		// HP is saved every 60th frame; "R" keeps every digit, so 123456 comes back as 123456.
 		checkCounter++;
 		checkCounter %= 60;
 		if(checkCounter==0){
-			PlayerPrefs.SetString ("slider", _slider.value.ToString ("G4"));
+			PlayerPrefs.SetString ("slider", _slider.value.ToString ("R"));
 		}
 			
 

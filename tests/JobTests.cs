@@ -268,6 +268,12 @@ public class JobTests : AppRun
 		Wait(1.5f);
 		Assert.False(bgm);
 		Assert.Equal(0, bgm.volume);
+		Engine.LoadLevel("mainScene");
+		bgm = GameObject.Find("BGM").GetComponent<AudioSource>();
+		Wait(0.5f);
+		Tap("c");
+		Wait(1.5f);
+		Assert.False(bgm);
 	}
 
 	[Fact]

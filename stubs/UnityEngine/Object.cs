@@ -185,6 +185,11 @@ namespace UnityEngine
 			return coroutine;
 		}
 
+		public void StopAllCoroutines()
+		{
+			coroutines.Clear();
+		}
+
 		public static void print(object message)
 		{
 			Debug.Log(message);
