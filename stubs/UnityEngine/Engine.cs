@@ -416,7 +416,7 @@ namespace UnityEngine
 			}
 			Component destroyed = (Component)obj;
 			if (destroyed is MonoBehaviour behaviour) {
-				behaviour.coroutines.Clear();
+				behaviour.StopAllCoroutines();
 				if (behaviour.awoken) {
 					Call(behaviour, "OnDestroy");
 				}

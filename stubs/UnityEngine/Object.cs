@@ -90,7 +90,7 @@ namespace UnityEngine
 				Engine.AwakeTree(this);
 			} else {
 				foreach (MonoBehaviour behaviour in Engine.Behaviours(this, false)) {
-					behaviour.coroutines.Clear();
+					behaviour.StopAllCoroutines();
 				}
 			}
 		}
