@@ -35,10 +35,6 @@ public class QuestScript : MonoBehaviour
     /// flag never resets, so only one copy lives per app run.
     /// </summary>
     static bool create = false;
-    /// <summary>
-    /// Never read or written by the code here.
-    /// </summary>
-    static System.Collections.Generic.Dictionary<string, int> bj;
 
     // Use this for initialization
     void Start()
