@@ -55,7 +55,7 @@ public class p4Script : MonoBehaviour
 
     private System.Collections.IEnumerator playerAttack() {
         // The loop ends only when the slider value is exactly 0.
-        for (; bossSlider.value != 0f;) {
+        while (bossSlider.value != 0f) {
             yield return new WaitForSeconds(UnityEngine.Random.Range(0.1f, 1.5f));
             // The helper dashes to the fixed boss point (4.03, 1) over 0.5 s. The wait below
             // matches that time, so the hit lands on arrival.

@@ -53,7 +53,7 @@ public class p5Script : MonoBehaviour
 
     private System.Collections.IEnumerator playerAttack() {
         // The loop continues until the slider is exactly 0.
-        for (; bossSlider.value != 0f;) {
+        while (bossSlider.value != 0f) {
             yield return new WaitForSeconds(UnityEngine.Random.Range(0.1f, 1.5f));
             // The charge effect spawns at the helper's resting spot, and the 0.5 s wait is the
             // wind-up before the dash.

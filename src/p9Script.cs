@@ -53,7 +53,7 @@ public class p9Script : MonoBehaviour
 
     private System.Collections.IEnumerator playerAttack() {
         // The loop continues until the slider is exactly 0.
-        for (; bossSlider.value != 0f;) {
+        while (bossSlider.value != 0f) {
             yield return new WaitForSeconds(UnityEngine.Random.Range(0.1f, 1.5f));
             Instantiate(chargeEffect, gameObject.transform.position, Quaternion.identity);
             yield return new WaitForSeconds(0.5f);
