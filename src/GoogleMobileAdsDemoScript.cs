@@ -44,8 +44,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour {
 			ShowInterstitial ();
 		}
 
-		string koumaurl = string.Empty;
-		koumaurl = "https://play.google.com/store/apps/details?id=com.jalsavex.koumadeffence";
+		string koumaurl = "https://play.google.com/store/apps/details?id=com.jalsavex.koumadeffence";
 
 		// Every 29th load, at most once ever. The flag is saved before the dialog opens, so
 		// declining never prompts again.
