@@ -55,44 +55,44 @@ public class sliderScript : MonoBehaviour
 
 		// HP starts at 1000 and is multiplied once per enemy already beaten, by a factor set by
 		// its index band; tekiNum 2 gives 1000*2*2 = 4000.
-		float a1 = 1000;
+		float hp = 1000;
 
 		for (int num=0; num < PlayerPrefs.GetInt("tekiNum",0); num++)
 		{
 			if(num >= 65)
 			{
-				a1 *= 6;
+				hp *= 6;
 			}
 			else if (num >= 60) {
-				a1 *= 4;
+				hp *= 4;
 			} else if (num >= 50) {
-				a1 *= 2.5f;
+				hp *= 2.5f;
 			} else if (num >= 40) {
-				a1 *= 2.1f;
+				hp *= 2.1f;
 			} else if (num >= 30) {
-				a1 *= 2.0f;
+				hp *= 2.0f;
 			} else if (num >= 20) {
-				a1 *= 1.8f;
+				hp *= 1.8f;
 			} else if (num >= 10) {
-				a1 *= 1.7f;
+				hp *= 1.7f;
 			} else {
-				a1 *= 2;
+				hp *= 2;
 			}
 		}
 
 		// Enough enemies overflow the float product to infinity; HP then falls back to 1.
-		if(a1.ToString("0") == "Infinity"){
-			a1 = 1;
+		if(hp.ToString("0") == "Infinity"){
+			hp = 1;
 		}
-		print ("HP:" + a1);
+		print ("HP:" + hp);
 		print ("敵No." + PlayerPrefs.GetInt("tekiNum",0));
 
-		_slider.maxValue = a1;
+		_slider.maxValue = hp;
 
 		// "0" means no fight is in progress, since defeat writes it, so the boss starts at full
 		// HP.
 		if(PlayerPrefs.GetString ("slider", "0")=="0"){
-			_slider.value = a1;
+			_slider.value = hp;
 		}
 		else{
 			_slider.value = float.Parse(PlayerPrefs.GetString ("slider", "0"));
