@@ -11,19 +11,19 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour {
 	public static GoogleMobileAds.Api.BannerView bannerView = null;
 	public static GoogleMobileAds.Api.InterstitialAd interstitial;
 
-	private int i = 0;
+	private int loadNumber = 0;
 
 	/// Creates the banner view and loads a banner ad.
 
 	void Awake(){
-		// Shared counter across scenes; i keeps this load's number for the Start and OnDestroy
-		// checks.
+		// Shared counter across scenes; loadNumber keeps this load's number for the Start and
+		// OnDestroy checks.
 		CommonScript.interStitialFlg++;
-		i = CommonScript.interStitialFlg;
+		loadNumber = CommonScript.interStitialFlg;
 
 		// The interstitial is requested only on the first load; after that, OnDestroy replaces it
 		// once one has been shown.
-		if (i == 1) {
+		if (loadNumber == 1) {
 			RequestInterstitial ();
 		}
 
@@ -39,7 +39,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour {
 		bannerView.Show();
 
 		// Every tenth load, e.g. loads 10, 20 and 30.
-		if (i % 10 == 0) {
+		if (loadNumber % 10 == 0) {
 			//インタースティシャル広告を表示
 			ShowInterstitial ();
 		}
@@ -48,7 +48,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour {
 
 		// Every 29th load, at most once ever. The flag is saved before the dialog opens, so
 		// declining never prompts again.
-		if (i % 29 == 0 && PlayerPrefs.GetInt ("reviewFlg", 0) == 0) {
+		if (loadNumber % 29 == 0 && PlayerPrefs.GetInt ("reviewFlg", 0) == 0) {
 			PlayerPrefs.SetInt("reviewFlg",1);
 
 			DialogManager.Instance.SetLabel ("レビューをする","今はしない", "Close");
@@ -68,7 +68,7 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour {
 	void OnDestroy() {
 		// Mirrors Start's tenth-load check: the used interstitial is dropped and a fresh one
 		// loaded for the next tenth load.
-		if (i % 10 == 0) {
+		if (loadNumber % 10 == 0) {
 			interstitial.Destroy ();
 			RequestInterstitial ();
 		}
